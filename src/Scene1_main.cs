@@ -66,11 +66,9 @@ public class Scene1_main : MonoBehaviour
         GameObject.Find("pent1").GetComponent<SpriteRenderer>().color = pentColor[pentColorNum];
         shirts[shirtNum].GetComponent<SpriteRenderer>().color = ShirtColor[shirtColorNum];
         caps[capNum].GetComponent<SpriteRenderer>().color = capsColor[capColorNum];
-        // Pocket colour is taken from capsColor by pocketColorNum; pocketsColor is never read
-        // here.
-        pockets[pocketsNum].GetComponent<SpriteRenderer>().color = capsColor[pocketColorNum];
-        // The collar reuses the shirt colour index, so collar and shirt always match.
-        collars[CollarsNum].GetComponent<SpriteRenderer>().color = ShirtColor[shirtColorNum];
+        pockets[pocketsNum].GetComponent<SpriteRenderer>().color = pocketsColor[pocketColorNum];
+        // The collar takes its own index into the shirt palette.
+        collars[CollarsNum].GetComponent<SpriteRenderer>().color = ShirtColor[collarColorNum];
         // The Load sprites are copied a second later, after the colours above have been applied.
         Invoke("loadedSprite", 1f);
     }

@@ -31,6 +31,8 @@ public class main_scene : MonoBehaviour {
 	/// </summary>
 	private IEnumerator Start()
 	{
+		base.StartCoroutine(this.close_eyes_anim());
+		base.StartCoroutine(this.close_eyes_anim1());
         DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.kTeldetixAdPositionBottom);
 		iTween.MoveTo(GameObject.Find("play"), iTween.Hash(new object[]
 		{
