@@ -22,6 +22,7 @@ public class scene4_main : MonoBehaviour {
 		// The flags live on GameManager.Instance, so they are cleared before any fill can run.
 		GameManager.Instance.thread1 = false;
 		GameManager.Instance.thread2 = false;
+		base.StartCoroutine(this.close_eyes_anim());
 	}
 
 	private void Update()

@@ -207,7 +207,7 @@ public class iTween : MonoBehaviour
 		{
 			if (axes[i])
 			{
-				v[i] = from[i] + (to[i] - from[i]) * eased;
+				v[i] = from[i] * (1f - eased) + to[i] * eased;
 			}
 		}
 		Value = v;

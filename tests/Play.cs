@@ -61,11 +61,23 @@ static class Play
 	public static SpriteRenderer Sprite(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>(); }
 
 	/// <summary>
+	/// Presses the piece, drags it onto the zone, holds it there for a moment, then lets go.
+	/// </summary>
+	public static void DragOnto(string piece, string zone)
+	{
+		Host.Press(Find(piece));
+		Host.DragTo(Find(piece), Find(zone).transform.position);
+		Host.StepSeconds(0.3f);
+		Host.Release(Find(piece));
+	}
+
+	/// <summary>
 	/// After the click the loading scene opens at the end of the frame and asks for its scene in
 	/// its Start; the next frame opens that one.
 	/// </summary>
 	public static void Reaches(int scene, Action click)
 	{
+		Assert.Empty(Host.Errors);
 		click();
 		Host.Step(2);
 		Assert.Equal(scene.ToString(), Host.SceneName);
