@@ -51,11 +51,11 @@ public class Colliderscript : MonoBehaviour {
 			other.gameObject.GetComponent<BoxCollider>().enabled=false;
 			other.gameObject.GetComponent<SpriteRenderer>().enabled=false;
 			this.gameObject.GetComponent<SpriteRenderer>().enabled=true;
-			// Four pieces complete this scene; Scene6's coroutine "other" is started by name, so
+			// Four pieces complete this scene; Scene7's coroutine "other" is started by name, so
 			// renaming it breaks this silently.
 			if(GameManager.Instance.counter==4){
 				GameObject.Find("fur1c").GetComponent<Colliderscript>().enabled=false;
-				GameObject.Find("Scene6").GetComponent<Scene6>().StartCoroutine("other");
+				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 			}
 		}
 		if(this.gameObject.transform.name=="fur2c"&&other.transform.name=="fur2"){
@@ -67,7 +67,7 @@ public class Colliderscript : MonoBehaviour {
 			this.gameObject.GetComponent<SpriteRenderer>().enabled=true;
 			if(GameManager.Instance.counter==4){
 				GameObject.Find("fur1c").GetComponent<Colliderscript>().enabled=false;
-				GameObject.Find("Scene6").GetComponent<Scene6>().StartCoroutine("other");
+				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 			}
 		}
 		if(this.gameObject.transform.name=="fur3c"&&other.transform.name=="fur3"){
@@ -79,7 +79,7 @@ public class Colliderscript : MonoBehaviour {
 			this.gameObject.GetComponent<SpriteRenderer>().enabled=true;
 			if(GameManager.Instance.counter==4){
 				GameObject.Find("fur1c").GetComponent<Colliderscript>().enabled=false;
-				GameObject.Find("Scene6").GetComponent<Scene6>().StartCoroutine("other");
+				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 			}
 		}
 		if(this.gameObject.transform.name=="fur4c"&&other.transform.name=="fur4"){
@@ -91,7 +91,7 @@ public class Colliderscript : MonoBehaviour {
 			this.gameObject.GetComponent<SpriteRenderer>().enabled=true;
 			if(GameManager.Instance.counter==4){
 				GameObject.Find("fur1c").GetComponent<Colliderscript>().enabled=false;
-				GameObject.Find("Scene6").GetComponent<Scene6>().StartCoroutine("other");
+				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 			}
 		}
 	}
