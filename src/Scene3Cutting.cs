@@ -102,10 +102,8 @@ public class Scene3Cutting : MonoBehaviour
         {
             GameObject.Find("dot (" + i + ")").GetComponent<BoxCollider>().enabled = true;
         }
-        yield return new WaitForSeconds(0.5f);
-        // The button is disabled only after the 0.5 s wait, so quick repeat taps in that time can
-        // start the step again.
         GameObject.Find("chowk").GetComponent<tk2dButton>().enabled = false;
+        yield return new WaitForSeconds(0.5f);
         GameObject.Find("chowk").GetComponent<Animator>().enabled = true;
         GameObject.Find("marking").GetComponent<AudioSource>().Play();
         yield return new WaitForSeconds(8.5f);
@@ -128,8 +126,7 @@ public class Scene3Cutting : MonoBehaviour
     {
         GameObject.Find("spi").GetComponent<ParticleSystem>().Stop();
         GameObject.Find("click").GetComponent<AudioSource>().Play();
-        // Both blink loops restart themselves and are never stopped here; they keep running until
-        // this object goes away.
+        // Both blink loops restart themselves until they are stopped by name below.
         StartCoroutine("scissorfun");
         StartCoroutine("scissorfun1");
         GameObject.Find("Scissor").GetComponent<tk2dButton>().enabled = false;
@@ -153,8 +150,9 @@ public class Scene3Cutting : MonoBehaviour
         GameObject.Find("Scissor").GetComponent<Animator>().enabled = false;
         GameObject.Find("cutting").GetComponent<AudioSource>().Stop();
         GameObject.Find("scissorpart").GetComponent<ParticleSystem>().Stop();
-        // This hides the scissor object once, but scissorfun keeps switching it on again every 0.4
-        // s.
+        // The blink loops are stopped first, so the scissor stays hidden.
+        StopCoroutine("scissorfun");
+        StopCoroutine("scissorfun1");
         scissor.SetActive(false);
         yield return new WaitForSeconds(1f);
         iTween.MoveTo(GameObject.Find("next"), iTween.Hash("y", 1.63f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear));

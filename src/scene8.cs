@@ -24,9 +24,6 @@ public class scene8 : MonoBehaviour
 	{
 		Camera.main.aspect = 1.5f;
 
-		// dressCount is forced to 0 here, so only the dress1 branch below ever runs in this scene.
-		GameManager.Instance.dressCount = 0;
-
 		if (GameManager.Instance.dressCount == 0) 
 		{
 			GameObject.Find ("dress1").GetComponent<SpriteRenderer> ().enabled = true;
@@ -139,9 +136,7 @@ public class scene8 : MonoBehaviour
 			else if (GameManager.Instance.dressCount == 2) 
 			{
 
-				// For dressCount 2 this moves dress2, not dress3, although Start and play use
-				// dress3 for that count.
-				GameObject.Find ("dress2").transform.parent =GameObject.Find ("loaded1").transform;
+				GameObject.Find ("dress3").transform.parent =GameObject.Find ("loaded1").transform;
 			}
 		}
 
