@@ -55,7 +55,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get { return Host.FrameTime; } }
-		public static float time { get { return (float)Host.now; } }
 	}
 
 	public static class Application
