@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Five-piece, 137-dot variant; reaching five pieces here starts no coroutine, so the machine must
-/// be brought in some other way.
+/// Five-piece, 137-dot variant; reaching five pieces starts Scene7's coroutine other, which brings
+/// in the machine.
 /// </summary>
 public class collider2script : MonoBehaviour {
 	// Use this for initialization
@@ -44,8 +44,7 @@ public class collider2script : MonoBehaviour {
 			// not reset.
 			if(GameManager.Instance.counter==5){
 				GameObject.Find("fur1c").GetComponent<collider2script>().enabled=false;
-
-
+				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 			}
 		}
 		if(this.gameObject.transform.name=="fur2c"&&other.transform.name=="fur2"){
@@ -57,8 +56,7 @@ public class collider2script : MonoBehaviour {
 			this.gameObject.GetComponent<SpriteRenderer>().enabled=true;
 			if(GameManager.Instance.counter==5){
 				GameObject.Find("fur1c").GetComponent<collider2script>().enabled=false;
-
-					
+				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 				}
 		}
 		if(this.gameObject.transform.name=="fur3c"&&other.transform.name=="fur3"){
@@ -70,7 +68,7 @@ public class collider2script : MonoBehaviour {
 			this.gameObject.GetComponent<SpriteRenderer>().enabled=true;
 			if(GameManager.Instance.counter==5){
 				GameObject.Find("fur1c").GetComponent<collider2script>().enabled=false;
-
+				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 			}
 		}
 		if(this.gameObject.transform.name=="fur4c"&&other.transform.name=="fur4"){
@@ -82,7 +80,7 @@ public class collider2script : MonoBehaviour {
 			this.gameObject.GetComponent<SpriteRenderer>().enabled=true;
 			if(GameManager.Instance.counter==5){
 				GameObject.Find("fur1c").GetComponent<collider2script>().enabled=false;
-
+				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 			}
 		}
 		if(this.gameObject.transform.name=="fur5c"&&other.transform.name=="fur5"){
@@ -94,7 +92,7 @@ public class collider2script : MonoBehaviour {
 			this.gameObject.GetComponent<SpriteRenderer>().enabled=true;
 			if(GameManager.Instance.counter==5){
 				GameObject.Find("fur1c").GetComponent<collider2script>().enabled=false;
-
+				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 			}
 		}
 	}

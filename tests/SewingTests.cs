@@ -142,15 +142,14 @@ public class SewingTests
 	}
 
 	[Fact]
-	public void FivePiecesStartNothingHereAnd137DotsFinish()
+	public void FivePiecesBringTheMachineAnd137DotsFinish()
 	{
 		Scene7 scene = Sewing<collider2script>(137);
 		Place<collider2script>(5);
-		Assert.False(scene.machine.activeInHierarchy);
-		Assert.Null(Play.Find("dress").GetComponent<Drag>());
-		scene.machine.SetActive(true);
-		Play.Find("dress").AddComponent<Drag>();
+		Assert.True(scene.machine.activeInHierarchy);
+		Assert.NotNull(Play.Find("dress").GetComponent<Drag>());
 		Sew(137);
+		Assert.True(Play.Find("Fantasticjob").GetComponent<AudioSource>().isPlaying);
 		Assert.Empty(Host.Errors);
 	}
 }
