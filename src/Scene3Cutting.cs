@@ -150,10 +150,11 @@ public class Scene3Cutting : MonoBehaviour
         GameObject.Find("Scissor").GetComponent<Animator>().enabled = false;
         GameObject.Find("cutting").GetComponent<AudioSource>().Stop();
         GameObject.Find("scissorpart").GetComponent<ParticleSystem>().Stop();
-        // The blink loops are stopped first, so the scissor stays hidden.
+        // The blink loops are stopped first, so the scissor stays hidden and scissor1 stays shown.
         StopCoroutine("scissorfun");
         StopCoroutine("scissorfun1");
         scissor.SetActive(false);
+        scissor1.SetActive(true);
         yield return new WaitForSeconds(1f);
         iTween.MoveTo(GameObject.Find("next"), iTween.Hash("y", 1.63f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
     }
