@@ -29,12 +29,7 @@ public class lastScene : MonoBehaviour {
 		// null and the rest of Awake is skipped.
 		for (int i = 0; i <= 90; i++)
 		{
-			GameObject.Find(string.Concat(new object[]
-			{
-				"dot (",
-				i,
-				")"
-			})).GetComponent<SpriteRenderer>().enabled = true;
+			GameObject.Find("dot (" + i + ")").GetComponent<SpriteRenderer>().enabled = true;
 		}
 		// dressCount 0, 1 and 2 select dress1, dress2 and dress3. Any other value shows no dress.
 		// Sorting order 8 draws the chosen one above the other sprites.

@@ -66,7 +66,7 @@ public class scene4_main : MonoBehaviour {
 			GameObject.Find("Image2").GetComponent<Image>().fillAmount = GameObject.Find("Image2").GetComponent<Image>().fillAmount + 0.01f;
 			// Adding 0.01 per frame reaches 0.9 after about 90 frames, roughly 1.5 s at 60 fps.
 			// The fill stops short of 1.
-			if ((double)GameObject.Find("Image2").GetComponent<Image>().fillAmount >= 0.9)
+			if (GameObject.Find("Image2").GetComponent<Image>().fillAmount >= 0.9)
 			{
 				GameManager.Instance.thread2 = false;
 				iTween.ScaleTo(GameObject.Find("gola"), iTween.Hash(new object[]
