@@ -42,11 +42,11 @@ public class MouseLook : MonoBehaviour
 	{
 		if (this.axes == RotationAxes.MouseXAndY)
 		{
-			float num = base.transform.localEulerAngles.y + Input.GetAxis("Mouse X") * this.sensitivityX;
+			float rotationX = base.transform.localEulerAngles.y + Input.GetAxis("Mouse X") * this.sensitivityX;
 			this.rotationY += Input.GetAxis("Mouse Y") * this.sensitivityY;
 			this.rotationY = Mathf.Clamp(this.rotationY, this.minimumY, this.maximumY);
 			// Pitch is negated so that moving the mouse up tilts the view up.
-			base.transform.localEulerAngles = new Vector3(-this.rotationY, num, 0f);
+			base.transform.localEulerAngles = new Vector3(-this.rotationY, rotationX, 0f);
 		}
 		else if (this.axes == RotationAxes.MouseX)
 		{

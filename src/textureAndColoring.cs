@@ -31,7 +31,7 @@ public class textureAndColoring : MonoBehaviour
 
 	}
 
-	public void buttonClick(int a)
+	public void buttonClick(int colorIndex)
 	{
 		Debug.Log ("inn");
 		GameObject.Find ("click").GetComponent<AudioSource> ().Play ();
@@ -39,7 +39,7 @@ public class textureAndColoring : MonoBehaviour
 		iTween.MoveTo (GameObject.Find ("Ok"),iTween.Hash("x",-3.13,"easetype",iTween.EaseType.easeInOutBounce,"time",0.7f));
 
 		// Values outside 0 to 7 fall to default and do nothing, not even the particles.
-		switch (a) 
+		switch (colorIndex) 
 		{
 		case 0: 
 
@@ -122,13 +122,13 @@ public class textureAndColoring : MonoBehaviour
 		}
 	}
 
-	public void buttonClickTextures(int a)
+	public void buttonClickTextures(int textureNumber)
 	{
 		GameObject.Find ("click").GetComponent<AudioSource> ().Play ();
 		// The key "isclocal" is not one iTween reads, so these moves run in world space.
 		iTween.MoveTo (GameObject.Find ("Ok2"),iTween.Hash("x",-3.13,"easetype",iTween.EaseType.easeInOutBounce,"time",0.7f,"isclocal",true));
 
-		switch (a) 
+		switch (textureNumber) 
 		{
 		case 1: 
 
