@@ -22,7 +22,7 @@ public class Drag : MonoBehaviour
 		Cursor.visible = false;
 		// One shared start position for all pieces. OnMouseUp snaps back to it, so pressing a
 		// second piece before release would overwrite it.
-		GameManager.Instance.is_old_position = gameObject.transform.position;
+		GameManager.Instance.oldPosition = gameObject.transform.position;
 		if (ActionDownEvent != null)
 		{
 			ActionDownEvent();
@@ -71,7 +71,7 @@ public class Drag : MonoBehaviour
 	{
 		Cursor.visible = true;
 
-		gameObject.transform.position = GameManager.Instance.is_old_position ;
+		gameObject.transform.position = GameManager.Instance.oldPosition ;
 
 		if (gameObject.transform.name == "dress") 
 		{

@@ -18,7 +18,7 @@ public class GameManager
 		}
 	}
 
-	public Vector3 is_old_position;
+	public Vector3 oldPosition;
 
 	public Color32[] ShirtColor1;
 	public int peelerCount;
@@ -34,8 +34,8 @@ public class GameManager
 	public int dressCount;
 	public bool dressFilling;
 
-	public int ct;
-	public int counter;
+	public int stitchCount;
+	public int pieceCount;
 	public int ctr;
 	public int dotsCount;
 	public int sceneCount;

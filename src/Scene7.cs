@@ -12,10 +12,10 @@ public class Scene7 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Camera.main.aspect = 1.5F;
-		// ct counts stitched dots and counter counts placed pieces; both live on GameManager, so
-		// they must be zeroed here or values carry over between scenes.
-		GameManager.Instance.ct=0;
-		GameManager.Instance.counter = 0;
+		// Both counts live on GameManager, so they must be zeroed here or values carry over
+		// between scenes.
+		GameManager.Instance.stitchCount=0;
+		GameManager.Instance.pieceCount = 0;
 		// Pulses each loose piece between its scale and 1.2 every second until it is placed.
 		iTween.ScaleTo(GameObject.Find("fur1"), iTween.Hash("x", 1.2, "y", 1.2, "time", 1f, "easetype",iTween.EaseType.linear, "looptype",iTween.LoopType.pingPong));
 		iTween.ScaleTo(GameObject.Find("fur2"), iTween.Hash("x", 1.2, "y", 1.2, "time", 1f, "easetype",iTween.EaseType.linear, "looptype",iTween.LoopType.pingPong));

@@ -17,9 +17,9 @@ public class collider2script : MonoBehaviour {
 			other.gameObject.GetComponent<SpriteRenderer>().enabled=true;
 			other.gameObject.GetComponent<BoxCollider>().enabled=false;
 			iTween.ScaleTo(GameObject.Find("dress"), iTween.Hash("x", 1, "y", 1, "time", 1f, "easetype",iTween.EaseType.linear));
-			GameManager.Instance.ct++;
+			GameManager.Instance.stitchCount++;
 			// 137 must equal the number of dots in this scene or the finish block never fires.
-			if(GameManager.Instance.ct==137){
+			if(GameManager.Instance.stitchCount==137){
 				iTween.MoveTo(GameObject.Find("next"), iTween.Hash("y", 2.31f, "time", 1f, "islocal", true, "easetype",iTween.EaseType.linear));
 				GameObject.Find ("spi").GetComponent<ParticleSystem> ().Play ();
 				GameObject.Find ("Fantasticjob").GetComponent<AudioSource> ().Play ();
@@ -35,62 +35,62 @@ public class collider2script : MonoBehaviour {
 		}
 		if(this.gameObject.transform.name=="fur1c"&&other.transform.name=="fur1"){
 			GameObject.Find ("spi").GetComponent<ParticleSystem> ().Stop ();
-			GameManager.Instance.counter+=1;
+			GameManager.Instance.pieceCount+=1;
 			Debug.Log("gameObject:"+this.gameObject);
 			other.gameObject.GetComponent<BoxCollider>().enabled=false;
 			other.gameObject.GetComponent<SpriteRenderer>().enabled=false;
 			this.gameObject.GetComponent<SpriteRenderer>().enabled=true;
-			// Only fur1c's script is disabled; pieces still match their outlines, but counter is
+			// Only fur1c's script is disabled; pieces still match their outlines, but pieceCount is
 			// not reset.
-			if(GameManager.Instance.counter==5){
+			if(GameManager.Instance.pieceCount==5){
 				GameObject.Find("fur1c").GetComponent<collider2script>().enabled=false;
 				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 			}
 		}
 		if(this.gameObject.transform.name=="fur2c"&&other.transform.name=="fur2"){
 			GameObject.Find ("spi").GetComponent<ParticleSystem> ().Stop ();
-			GameManager.Instance.counter+=1;
+			GameManager.Instance.pieceCount+=1;
 			Debug.Log("gameObject:"+this.gameObject);
 			other.gameObject.GetComponent<BoxCollider>().enabled=false;
 			other.gameObject.GetComponent<SpriteRenderer>().enabled=false;
 			this.gameObject.GetComponent<SpriteRenderer>().enabled=true;
-			if(GameManager.Instance.counter==5){
+			if(GameManager.Instance.pieceCount==5){
 				GameObject.Find("fur1c").GetComponent<collider2script>().enabled=false;
 				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 				}
 		}
 		if(this.gameObject.transform.name=="fur3c"&&other.transform.name=="fur3"){
 			GameObject.Find ("spi").GetComponent<ParticleSystem> ().Stop ();
-			GameManager.Instance.counter+=1;
+			GameManager.Instance.pieceCount+=1;
 			Debug.Log("gameObject:"+this.gameObject);
 			other.gameObject.GetComponent<BoxCollider>().enabled=false;
 			other.gameObject.GetComponent<SpriteRenderer>().enabled=false;
 			this.gameObject.GetComponent<SpriteRenderer>().enabled=true;
-			if(GameManager.Instance.counter==5){
+			if(GameManager.Instance.pieceCount==5){
 				GameObject.Find("fur1c").GetComponent<collider2script>().enabled=false;
 				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 			}
 		}
 		if(this.gameObject.transform.name=="fur4c"&&other.transform.name=="fur4"){
 			GameObject.Find ("spi").GetComponent<ParticleSystem> ().Stop ();
-			GameManager.Instance.counter+=1;
+			GameManager.Instance.pieceCount+=1;
 			Debug.Log("gameObject:"+this.gameObject);
 			other.gameObject.GetComponent<BoxCollider>().enabled=false;
 			other.gameObject.GetComponent<SpriteRenderer>().enabled=false;
 			this.gameObject.GetComponent<SpriteRenderer>().enabled=true;
-			if(GameManager.Instance.counter==5){
+			if(GameManager.Instance.pieceCount==5){
 				GameObject.Find("fur1c").GetComponent<collider2script>().enabled=false;
 				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 			}
 		}
 		if(this.gameObject.transform.name=="fur5c"&&other.transform.name=="fur5"){
 			GameObject.Find ("spi").GetComponent<ParticleSystem> ().Stop ();
-			GameManager.Instance.counter+=1;
+			GameManager.Instance.pieceCount+=1;
 			Debug.Log("gameObject:"+this.gameObject);
 			other.gameObject.GetComponent<BoxCollider>().enabled=false;
 			other.gameObject.GetComponent<SpriteRenderer>().enabled=false;
 			this.gameObject.GetComponent<SpriteRenderer>().enabled=true;
-			if(GameManager.Instance.counter==5){
+			if(GameManager.Instance.pieceCount==5){
 				GameObject.Find("fur1c").GetComponent<collider2script>().enabled=false;
 				GameObject.Find("Scene7").GetComponent<Scene7>().StartCoroutine("other");
 			}

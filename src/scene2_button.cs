@@ -27,7 +27,7 @@ public class scene2_button : MonoBehaviour
 		Cursor.visible = false;
 		// The press position is stored in the shared GameManager, so one drag at a time is
 		// assumed. OnMouseUp always snaps the object back there.
-		GameManager.Instance.is_old_position = base.gameObject.transform.position;
+		GameManager.Instance.oldPosition = base.gameObject.transform.position;
 		if (this.ActionDownEvent != null)
 		{
 			this.ActionDownEvent();
@@ -63,7 +63,7 @@ public class scene2_button : MonoBehaviour
 	private void OnMouseUp()
 	{
 		Cursor.visible = true;
-		base.gameObject.transform.position = GameManager.Instance.is_old_position;
+		base.gameObject.transform.position = GameManager.Instance.oldPosition;
 		if (this.ActionUpEvent != null)
 		{
 			this.ActionUpEvent();

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Only reveals stitch dots; it neither counts them nor disables their colliders, so it never
-/// advances ct.
+/// advances stitchCount.
 /// </summary>
 public class trigger1 : MonoBehaviour {
 

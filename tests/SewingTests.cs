@@ -79,7 +79,7 @@ public class SewingTests
 				stitch.GetComponent<SpriteRenderer>().enabled = false;
 			}
 		});
-		GameManager.Instance.ct = GameManager.Instance.counter = 9;
+		GameManager.Instance.stitchCount = GameManager.Instance.pieceCount = 9;
 		Host.Step();
 		return scene;
 	}
@@ -89,7 +89,7 @@ public class SewingTests
 		for (int i = 1; i <= pieces; i++)
 		{
 			Play.DragOnto("fur" + i, "fur" + i + "c");
-			Assert.Equal(i, GameManager.Instance.counter);
+			Assert.Equal(i, GameManager.Instance.pieceCount);
 			Assert.True(Play.Sprite("fur" + i + "c").enabled);
 			Assert.False(Play.Sprite("fur" + i).enabled);
 		}
@@ -109,7 +109,7 @@ public class SewingTests
 			Host.DragTo(dress, new Vector3(x, -1.11f, 0f));
 			Host.Step();
 		}
-		Assert.Equal(dots, GameManager.Instance.ct);
+		Assert.Equal(dots, GameManager.Instance.stitchCount);
 		Assert.All(stitches.Take(dots), d => Assert.True(d.GetComponent<SpriteRenderer>().enabled));
 		Host.StepSeconds(1.1f);
 		Assert.Null(dress.GetComponent<Drag>());
