@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 15 to 19: cutting, buttons and tie, colour and texture, stitching and the final outfit.
+/// Cutting, buttons and tie, colour and texture, stitching and the final outfit.
 /// </summary>
 public class FinishingTests
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 11 to 14: knitting and the three sewing levels.
+/// Knitting and the three sewing levels.
 /// </summary>
 public class SewingTests
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 20 to 22: shirt picking, mouse look and the list bank.
+/// Shirt picking, mouse look and the list bank.
 /// </summary>
 public class SmallScriptsTests
 {

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1, 2, 4 and 5: the title, its machine, the dress choice and the customer's order.
+/// The title, its machine, the dress choice and the customer's order.
 /// </summary>
 public class TitleAndOrderTests
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 6 to 10: the sheep, the drive, the wool machine, the thread and the dyeing.
+/// The sheep, the drive, the wool machine, the thread and the dyeing.
 /// </summary>
 public class WoolTests
 {
