@@ -4,8 +4,8 @@ using UnityEngine.SceneManagement;
 
 
 /// <summary>
-/// The class name differs from the file name; Unity needs them to match for this to attach as a
-/// component.
+/// Colour and texture scene: the palette buttons colour the dress, the texture buttons set its
+/// texture, and the panels slide in and out.
 /// </summary>
 public class textureAndColoring : MonoBehaviour 
 {
